@@ -10,6 +10,7 @@ public class PowerupSpawnPoint : MonoBehaviour {
     public Transform spawnEffect;
 
     public void Start(){
+        Invoke("Spawn",initialTime);
     }
 
     /// <summary>

@@ -20,6 +20,7 @@ public class TextManager : MonoBehaviour
 	}
 
 	public void SetScoreText (object playerNumber, object message) {
+		SetText (playerScores[(int)playerNumber], message.ToString ());
 	}
 	
 	public void SetPointsText (object message) {
