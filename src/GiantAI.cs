@@ -79,6 +79,7 @@ public class GiantAI : MonoBehaviour {
                         carried = hunted;
                         destination.position = playerTurn.GetCurrentPlayer().transform.position + 3 * Vector3.up;
                         hunted = destination;
+                        timeBeforeGiveup = 5;
                     }else {
                         carried = null;
                         hunted = null;

@@ -10,23 +10,23 @@ public class ShrinkOvertime : MonoBehaviour {
         Invoke("ShrinkNow",timeOut);
     }
     /// <summary>
-    /// Each tick shrinks every axis by factor; once the squared scale drops below threshold, each
-    /// axis grows by 2 and shrinking repeats.
+    /// Each tick shrinks every axis by factor, down to zero; once the squared scale drops below
+    /// threshold, each axis grows by 2 and shrinking repeats.
     /// </summary>
     public void ShrinkNow(){
         float set;
 
-        set = target.transform.localScale.x - factor;
+        set = Mathf.Max(0, target.transform.localScale.x - factor);
         Vector3 newscale = target.transform.localScale;
         newscale.x = set;
         target.transform.localScale = newscale;
 
-        set = target.transform.localScale.y - factor;
+        set = Mathf.Max(0, target.transform.localScale.y - factor);
         newscale = target.transform.localScale;
         newscale.y = set;
         target.transform.localScale = newscale;
 
-        set = target.transform.localScale.z - factor;
+        set = Mathf.Max(0, target.transform.localScale.z - factor);
         newscale = target.transform.localScale;
         newscale.z = set;
         target.transform.localScale = newscale;

@@ -76,6 +76,7 @@ public class WorldTests : MatchTest {
         Assert.Contains(Tagged("House"), house => Vector3.Distance(house.transform.position, giant.position + 2 * giant.up) < 0.01f);
         var ball = Turn.GetCurrentPlayer().transform.position;
         Assert.True(Vector3.Distance(Find("Giant Target").transform.position, ball + 3 * Vector3.up) < 0.5f);
+        Turn.GetCurrentPlayer().GetComponent<TimoutPlayerSwap>().Reset();
         Frames(260);
         Assert.Contains("sound throw", Printed.Substring(Printed.IndexOf("sound pickup")));
 
@@ -117,9 +118,13 @@ public class WorldTests : MatchTest {
         Assert.Contains("sound chime", Printed);
 
         var heart = (Transform)Object.Instantiate(Mode.heartPrefab, Vector3.zero, Quaternion.identity);
+        var big = (Transform)Object.Instantiate(Mode.heartPrefab, Vector3.zero, Quaternion.identity);
+        big.localScale = 1.5f * Vector3.one;
         var forward = heart.forward;
         Frames(55);
         Assert.Equal(2, heart.localScale.x, 3);
         Assert.NotEqual(forward, heart.forward);
+        Frames(50);
+        Assert.Equal(2, big.localScale.x, 3);
     }
 }

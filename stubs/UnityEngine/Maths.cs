@@ -131,6 +131,7 @@ namespace UnityEngine {
         public const float Deg2Rad = (float)(Math.PI / 180);
         public static int Abs(int value) { return Math.Abs(value); }
         public static int FloorToInt(float f) { return (int)Math.Floor(f); }
+        public static float Max(float a, float b) { return Math.Max(a, b); }
     }
 
     public static class Random {
