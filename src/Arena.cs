@@ -30,5 +30,4 @@ public class Arena : MonoBehaviour {
             oldScenery = null;
         }
     }
-    public void Main(){}
 }

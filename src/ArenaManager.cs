@@ -22,5 +22,4 @@ public class ArenaManager : MonoBehaviour {
         ChangeArena(Random.Range(0,arenas.Length));
     }
     public Arena GetCurrentArena(){ return currentArena; }
-    public void Main(){}
 }

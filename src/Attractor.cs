@@ -25,5 +25,4 @@ public class Attractor : MonoBehaviour {
             }
         }
     }
-    public void Main(){}
 }

@@ -11,5 +11,4 @@ public class AudioOnTouch : MonoBehaviour {
             if (audio) audio.Play();
         }
     }
-    public void Main(){}
 }

@@ -15,5 +15,4 @@ public class AutoHide : MonoBehaviour {
     public void DoHide(){
         gameObject.SetActiveRecursively(false);    
     }
-    public void Main(){}
 }

@@ -22,5 +22,4 @@ public class BallController : MonoBehaviour {
         movement.z = ballVector.y * sensitivityZ * Time.deltaTime * rigidbody.mass;
         rigidbody.AddForce(movement);
     }
-	public void Main(){}
 }

@@ -18,5 +18,4 @@ public class CreateMaze : MonoBehaviour {
             }
         }
     }
-    public void Main(){}
 }

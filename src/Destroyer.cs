@@ -29,5 +29,4 @@ public class Destroyer : MonoBehaviour {
             Destroy(other.gameObject);
         }
     }
-    public void Main(){}
 }

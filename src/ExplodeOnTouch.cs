@@ -22,5 +22,4 @@ public class ExplodeOnTouch : MonoBehaviour {
             Destroy(gameObject);
         }
     }
-    public void Main(){}
 }

@@ -18,5 +18,4 @@ public class Field : MonoBehaviour {
         Physics.gravity = gravity;
         debug = Physics.gravity;
     }
-	public void Main(){}
 }

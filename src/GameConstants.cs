@@ -50,5 +50,4 @@ public class GameConstants : MonoBehaviour {
         if (playerTurn.whichPlayer == 0) return player1Controls;
         else return player2Controls;
     }
-	public void Main(){}
 }

@@ -51,5 +51,4 @@ public class GameMode : MonoBehaviour {
     	}
     }
 
-    public void Main(){}
 }

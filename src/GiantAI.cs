@@ -113,5 +113,4 @@ public class GiantAI : MonoBehaviour {
         if (throwSound) AudioSource.PlayClipAtPoint(throwSound, Vector3.zero);
     }
 
-    public void Main(){}
 }

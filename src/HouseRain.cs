@@ -30,5 +30,4 @@ public class HouseRain : MonoBehaviour {
             Invoke("EmitNow",timeOut);
         }
     }
-    public void Main(){}
 }

@@ -6,5 +6,4 @@ public class InstructionsText : MonoBehaviour {
         // Sets the on-screen help text once at start.
         guiText.text = "As the ball\nGet into the well!\n\nAs the board\nTilt to annoy them!";
     }
-    public void Main(){}
 }

@@ -17,5 +17,4 @@ public class Jump : MonoBehaviour {
     public void OnCollisionEnter(){
         jumpAllowed = true;
     }
-    public void Main(){}
 }

@@ -20,5 +20,4 @@ public class LoadLevelOnClick : MonoBehaviour {
     public void OnMouseExit (){
         guiText.material.color = Color.white;
     }
-    public void Main(){}
 }

@@ -18,5 +18,4 @@ public class PlayingFieldLimiter : MonoBehaviour {
             playerTurn.SwitchPlayers(false);
         }
     }
-    public void Main(){}
 }

@@ -27,5 +27,4 @@ public class PowerupSpawnPoint : MonoBehaviour {
         }
         Invoke("Spawn",Random.Range(minTime,maxTime) );
     }
-    public void Main(){}
 }

@@ -11,5 +11,4 @@ public class Rotate : MonoBehaviour {
         // speed is in degrees per second about each axis.
         transform.Rotate(speed* Time.deltaTime);
     }
-    public void Main(){}
 }

@@ -12,5 +12,4 @@ public class RotateAround : MonoBehaviour {
         // Turns around center's position at speed degrees per second.
         transform.RotateAround( center.transform.position,axis,speed*Time.deltaTime);
     }
-    public void Main(){}
 }

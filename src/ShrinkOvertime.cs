@@ -34,5 +34,4 @@ public class ShrinkOvertime : MonoBehaviour {
             target.transform.localScale += new Vector3(2,2,2);
         Invoke("ShrinkNow",timeOut);
     }
-    public void Main(){}
 }

@@ -29,5 +29,4 @@ public class TiltBoard : MonoBehaviour {
         }
         
     }
-    public void Main(){}
 }

@@ -18,5 +18,4 @@ public class Tornado : MonoBehaviour {
             }
         }
     }
-    public void Main(){}
 }
