@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class PlayingFieldLimiter : MonoBehaviour {
 
-    public float minimumY = 5 * -1;
+    public float minimumY = -5;
     public float maximumDist = 30;
 
     public float dist;

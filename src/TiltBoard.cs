@@ -4,7 +4,7 @@ using UnityEngine;
 public class TiltBoard : MonoBehaviour {
     public float smooth = 2.0f;
     public float tiltAngleX = 30.0f;
-    public float tiltAngleZ = 30.0f * -1;
+    public float tiltAngleZ = -30.0f;
 
     public GameConstants gameConstants = null;
     public PlayerTurn playerTurn = null;
