@@ -11,9 +11,8 @@ public class CreateMaze : MonoBehaviour {
             for (int y = 0; y < size.y; y++ ){
                 for (int x = 0; x < size.x; x++ ){
                     Vector3 mRand = new Vector3(Random.value*rand.x,Random.value*rand.y,Random.value*rand.z);
-                    Transform mynew = transform;
                     Transform child = (Transform)Instantiate(prefab, new Vector3(x,y,z) + mRand - 0.5f*size, Quaternion.identity);
-                    child.transform.parent = mynew;
+                    child.transform.parent = transform;
                 }
             }
         }

@@ -23,8 +23,7 @@ public class GameMode : MonoBehaviour {
     /// </summary>
     public void SetMode(object newmode){
             if (Equals(newmode,0) && heartPrefab){
-                GameObject[] houses;
-                houses = GameObject.FindGameObjectsWithTag("House");
+                GameObject[] houses = GameObject.FindGameObjectsWithTag("House");
                 if (houses!=null){
                     for (int i=0;i<houses.Length;i++){
                         Transform child = (Transform)Instantiate(heartPrefab,houses[i].transform.position,Quaternion.identity);

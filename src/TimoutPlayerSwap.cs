@@ -29,7 +29,7 @@ public class TimoutPlayerSwap : MonoBehaviour
 		if (transform.localScale.x < threshold) {
 			if (dieSound) AudioSource.PlayClipAtPoint (dieSound, Vector3.zero);
 			if (dieParticleEffect) Instantiate (dieParticleEffect, transform.position, Quaternion.identity);
-			gameplay.GetComponent<PlayerTurn> ().SwitchPlayers (false);
+			gameplay.SwitchPlayers (false);
 		}
 		// Reschedules even after ending the turn; the active check above stops the loop once this
 		// player is disabled.
