@@ -11,9 +11,9 @@ public class ControlAxis{
 	/// <summary>
 	/// Both arguments must be strings naming input axes; any other type makes the casts throw.
 	/// </summary>
-	public ControlAxis(object a,object b){
-		horizontal = (string)a;
-		vertical = (string)b;
+	public ControlAxis(object horizontalAxis,object verticalAxis){
+		horizontal = (string)horizontalAxis;
+		vertical = (string)verticalAxis;
 		count = 0;
 	}
 	/// <summary>

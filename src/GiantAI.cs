@@ -92,8 +92,8 @@ public class GiantAI : MonoBehaviour {
         if (hunted){
             // Aiming one unit above the target, plus the upward fly force, keeps the giant off the
             // ground while it moves.
-            Vector3 direction = (hunted.position + Vector3.up); 
-            transform.LookAt( direction,Vector3.up);
+            Vector3 aimPoint = hunted.position + Vector3.up;
+            transform.LookAt( aimPoint,Vector3.up);
             rigidbody.AddForce( ( walkspeed * transform.forward + flyspeed*transform.up ) * Time.deltaTime );
         }
 

@@ -19,8 +19,8 @@ public class HouseRain : MonoBehaviour {
     public void EmitNow(){
         // The chain ends once the object is inactive; OnEnable starts it again.
         if (gameObject.active){
-            float minRadius = Random.value * (maxEmitterRadius-minEmitterRadius) + minEmitterRadius;
-            GameObject child = (GameObject)Instantiate(prefab,new Vector3(0,height,minRadius),Quaternion.identity);
+            float radius = Random.value * (maxEmitterRadius-minEmitterRadius) + minEmitterRadius;
+            GameObject child = (GameObject)Instantiate(prefab,new Vector3(0,height,radius),Quaternion.identity);
             // Turning about the world origin before adding this object's position places the drop
             // at a random angle around the emitter.
             child.transform.RotateAround(Vector3.zero,Vector3.up,Random.value*360);

@@ -15,10 +15,10 @@ public class RespawnPlayer : MonoBehaviour
 		// within scoreRadius of the vertical axis through the origin.
 		if (playerObject.transform.position.y < killHeight) {
 			// Height is dropped so only horizontal distance counts.
-			var inScoreRadius = new Vector3(playerObject.transform.position.x, 0, playerObject.transform.position.z);
-			if (inScoreRadius.sqrMagnitude < scoreRadius*scoreRadius) {
+			var groundPosition = new Vector3(playerObject.transform.position.x, 0, playerObject.transform.position.z);
+			if (groundPosition.sqrMagnitude < scoreRadius*scoreRadius) {
 				
-				var explosion = Instantiate (explosionPrefab, inScoreRadius, Quaternion.identity) as Transform;
+				var explosion = Instantiate (explosionPrefab, groundPosition, Quaternion.identity) as Transform;
 				explosion.GetComponent<ParticleEmitter>().Emit ((int)numParticles);
 
 			}
